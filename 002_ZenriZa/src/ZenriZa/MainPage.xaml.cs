@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xam.Plugin.ScreenShot;
 using MarcTron.Plugin;
 using MarcTron.Plugin.Controls;
 namespace ZenriZa
