@@ -10,9 +10,7 @@ namespace ZenriZa.Tests
         public void StartsOnMainPageWithTheSeasons()
         {
             Assert.IsType<MainPage>(Screen);
-            Assert.Equal(
-                new[] { "[2024]", "[2023]", "[2022]", "[2021]", "[2020]", "[Aonde Assistir o Tricolor]" },
-                Lines.Where(line => line.StartsWith("[2") || line.StartsWith("[A")));
+            Assert.Equal(new[] { "2024", "2023", "2022", "2021", "2020", "Aonde Assistir o Tricolor" }, Buttons);
         }
 
         [Theory]
@@ -23,7 +21,7 @@ namespace ZenriZa.Tests
             Tap(season);
 
             Assert.IsType<Menu>(Screen);
-            Assert.Equal(new[] { "[Branca]", "[Tricolor]", "[Alternativa]", "[Voltar]" }, Lines.Where(line => line.StartsWith("[") && !line.StartsWith("[image]") && !line.StartsWith("[banner]")));
+            Assert.Equal(new[] { "Branca", "Tricolor", "Alternativa", "Voltar" }, Buttons);
             Assert.Equal(title, Lines.SingleOrDefault(line => line.Contains("CAMPEAO")));
         }
 

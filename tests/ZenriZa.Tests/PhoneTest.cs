@@ -31,10 +31,14 @@ namespace ZenriZa.Tests
 
         protected static List<string> Lines => CrossScreenshot.Screen().Select(line => line.Text).ToList();
 
-        protected static List<Entry> Entries => CrossScreenshot.Screen().Select(line => line.Element).OfType<Entry>().ToList();
+        static IEnumerable<Element> Elements => CrossScreenshot.Screen().Select(line => line.Element);
+
+        protected static List<Entry> Entries => Elements.OfType<Entry>().ToList();
+
+        protected static List<string> Buttons => Elements.OfType<Button>().Select(button => button.Text).ToList();
 
         protected static void Tap(string text) =>
-            ((IButtonController)CrossScreenshot.Screen().Select(line => line.Element).OfType<Button>().Single(button => button.Text == text)).SendClicked();
+            ((IButtonController)Elements.OfType<Button>().Single(button => button.Text == text)).SendClicked();
 
         public void Dispose() => Directory.Delete(Home, true);
     }

@@ -30,7 +30,7 @@ namespace ZenriZa.Tests
             Tap("Salvar");
 
             AssertIsWallpaper(Assert.Single(Directory.GetFiles(Pictures, "tellerex_wpp*.jpg")));
-            Assert.Contains("[Compartilhar]", Lines);
+            Assert.Contains("Compartilhar", Buttons);
             Assert.Contains("Fundo de tela salvo na galeria com sucesso.", Output.ToString());
         }
 
@@ -42,7 +42,7 @@ namespace ZenriZa.Tests
             Tap("Salvar");
 
             AssertIsWallpaper(Assert.Single(Directory.GetFiles(Pictures)));
-            Assert.Contains("[Compartilhar]", Lines);
+            Assert.Contains("Compartilhar", Buttons);
         }
 
         [Fact]
@@ -82,7 +82,7 @@ namespace ZenriZa.Tests
             AssertIsWallpaper(Path.Combine(Home, "Compartilhados", "temp_image.jpg"));
             Assert.False(File.Exists(Path.Combine(Home, ".local", "share", "temp_image.jpg")));
             Assert.Equal(new[] { "DIGITE SEU NOME AQUI", "10" }, Entries.ConvertAll(entry => entry.Text));
-            Assert.DoesNotContain("[Compartilhar]", Lines);
+            Assert.DoesNotContain("Compartilhar", Buttons);
         }
     }
 }
