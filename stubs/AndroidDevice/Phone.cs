@@ -12,8 +12,8 @@ namespace AndroidDevice
 {
     public static class Phone
     {
-        /// <summary>Starts the app as the phone does and returns it.</summary>
-        public static ZenriZa.App Start()
+        /// <summary>Starts the app as the phone does.</summary>
+        public static void Start()
         {
             Device.PlatformServices = new PlatformServices();
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
@@ -23,6 +23,7 @@ namespace AndroidDevice
                 Console.WriteLine($"[alert] {alert.Title}: {alert.Message} [{alert.Cancel}]");
                 alert.SetResult(false);
             });
+            // A phone always has its app's own folder.
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
 
             var app = new ZenriZa.App();
@@ -32,7 +33,6 @@ namespace AndroidDevice
                     Show(app.MainPage);
             };
             Show(app.MainPage);
-            return app;
         }
 
         static void Show(Page page)
