@@ -29,9 +29,6 @@ namespace AndroidDevice
 
         public Task SaveImageToGallery(byte[] imageData, string filename)
         {
-            // The phone's media store takes the name as a title; a file name can't hold all of it.
-            foreach (var invalid in Path.GetInvalidFileNameChars())
-                filename = filename.Replace(invalid, '-');
             File.WriteAllBytes(Path.Combine(Gallery, filename), imageData);
             return Task.CompletedTask;
         }

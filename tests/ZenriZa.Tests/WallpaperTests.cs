@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -25,6 +26,7 @@ namespace ZenriZa.Tests
         public void SaveOnAndroid9GoesThroughTheImageService()
         {
             Environment.SetEnvironmentVariable("ANDROID_VERSION", "9");
+            CultureInfo.CurrentCulture = new CultureInfo("pt-BR"); // dates as 13/12/2026 00:00:00
             OpenJerseyAndType();
 
             Tap("Salvar");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using ZenriZa.Services;
 using Xamarin.Forms;
@@ -414,10 +415,9 @@ namespace ZenriZa
                         PreparaPrint();
                         var capturedImage = await imageService.CaptureScreenshotAsync();
                         string wpp = "tellerex_wpp";
-                        // The date part comes from DateTime.ToString(), so it is culture-formatted
-                        // and always carries a midnight time. Every save on the same UTC day gets
-                        // the same name.
-                        string fileName = wpp + DateTime.UtcNow.Date.ToString() + ".jpg";
+                        // The date part is the UTC day as yyyyMMdd, in any culture, so the name
+                        // holds no '/' or ':'. Every save on the same UTC day gets the same name.
+                        string fileName = wpp + DateTime.UtcNow.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".jpg";
                         await imageService.SaveImageToGallery(capturedImage, fileName);
                     }
                     else
