@@ -417,7 +417,7 @@ namespace ZenriZa
                         string wpp = "tellerex_wpp";
                         // The date part is the UTC day as yyyyMMdd, in any culture, so the name
                         // holds no '/' or ':'. Every save on the same UTC day gets the same name.
-                        string fileName = wpp + DateTime.UtcNow.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".jpg";
+                        string fileName = wpp + DateTime.UtcNow.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".jpg";
                         await imageService.SaveImageToGallery(capturedImage, fileName);
                     }
                     else
