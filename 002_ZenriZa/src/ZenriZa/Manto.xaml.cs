@@ -414,10 +414,9 @@ namespace ZenriZa
                         // jersey and its text.
                         PreparaPrint();
                         var capturedImage = await imageService.CaptureScreenshotAsync();
-                        string wpp = "tellerex_wpp";
                         // The date part is the UTC day as yyyyMMdd, in any culture, so the name
                         // holds no '/' or ':'. Every save on the same UTC day gets the same name.
-                        string fileName = wpp + DateTime.UtcNow.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".jpg";
+                        string fileName = "tellerex_wpp" + DateTime.UtcNow.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".jpg";
                         await imageService.SaveImageToGallery(capturedImage, fileName);
                     }
                     else
@@ -454,7 +453,7 @@ namespace ZenriZa
                    await DisplayAlert("Erro", "Ih Rapaz... alguma coisa deu errado aqui, reinicie seu dispositivo e tente novamente", "OK");
                     // Replacing MainPage drops this page and its hidden-control state, so no reset
                     // is needed on this path.
-                    Application.Current.MainPage = new Menu(Convert.ToInt32(ano));
+                    Application.Current.MainPage = new Menu(ano);
                 }
             }
         }
@@ -489,7 +488,7 @@ namespace ZenriZa
                 catch
                 {
                     await DisplayAlert("Erro", "Ih Rapaz... alguma coisa deu errado aqui, reinicie seu dispositivo e tente novamenter", "OK");
-                    Application.Current.MainPage = new Menu(Convert.ToInt32(ano));
+                    Application.Current.MainPage = new Menu(ano);
                 }
 
             }
@@ -501,7 +500,7 @@ namespace ZenriZa
 
         private void Btn_Voltar_Clicked(object sender, EventArgs e)
         {
-            Application.Current.MainPage = new Menu(Convert.ToInt32(ano));
+            Application.Current.MainPage = new Menu(ano);
         }
     }
 }
