@@ -305,7 +305,7 @@ namespace ZenriZa
                     {
                         // Only 2024 re-shows its stack here. The other years never hide their
                         // stacks, so they are left alone.
-                        Stack2024.IsVisible = true; ;
+                        Stack2024.IsVisible = true;
                         Entry_nro4.IsVisible = true;
                         Entry_name4.IsVisible = true;
                         Label_name4.IsVisible = false;
@@ -396,12 +396,12 @@ namespace ZenriZa
         {
             IImageService imageService = DependencyService.Get<IImageService>();
 
-            bool permission2 = await DependencyService.Get<IPermissionService>().RequestStoragePermissions();
+            bool permission = await DependencyService.Get<IPermissionService>().RequestStoragePermissions();
             var OSVers = DeviceInfo.Version;
             // If permission is refused or no image service is registered, nothing happens and no
             // message is shown. The screen also stays untouched, because PreparaPrint has not run
             // yet.
-            if (permission2 && imageService != null)
+            if (permission && imageService != null)
             {
 
 
